@@ -1,0 +1,11 @@
+namespace EncoSightWin.Views.TabViewChilds.TabEncStatusChild
+{
+    public interface IAksimErrorsView
+    {
+        /// <summary>
+        /// Decodes the status word into error labels.
+        /// </summary>
+        void ShowStatus(uint encoderStatus);
+        void ClearStatusLabels();
+    }
+}
