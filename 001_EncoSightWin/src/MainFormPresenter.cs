@@ -801,6 +801,8 @@ namespace EncoSightWin
                 tabView.TabDataSheedsView.TabGeneralDS.ClearDataGridViewGeneralRows();
                 tabView.TabDataSheedsView.TabEDSCommonPart.ClearDataGridViewEDSCommonPartRows();
                 tabView.TabDataSheedsView.TabEDSStandartProfile.ClearDataGridViewEDSStadProfRows();
+                tabView.TabEncoderPositionView.DoubleChartPosition.ClearSeriesYpoints();
+                tabView.TabEncStatus.TabEncStatusClearGraph();
             }
             // This runs after both branches, so on connect SetEncoderErrorsView is called twice
             // with the same model.

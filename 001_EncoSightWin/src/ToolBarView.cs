@@ -56,8 +56,6 @@ namespace EncoSightWin
 
                 };
 
-                toolBarTip.Show(command.ToolTip, btn);
-
                 btn.Click += (o, s) =>
                 {
                     tmp.Execute();

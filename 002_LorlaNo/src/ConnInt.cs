@@ -33,19 +33,17 @@ public class ConnInt : ErrorCodeHandle, IDisposable
         UInt32 Status = 0xFFFF;
         this.ConnIntPointer = (IntPtr)0;
         UInt32 connectionInterfaceType;
-        // Substring(0, 7) throws ArgumentOutOfRangeException for names shorter than seven
-        // characters, before the other name checks run.
-        if (connectionInterfaceName.Substring(0, 7) == "E201-9B")
+        if (connectionInterfaceName.StartsWith("E201-9B"))
             connectionInterfaceType = (UInt32)ConintWrapperDll.ECON_ConnectionInterfaces.eCI_E2019B_V1;
         else if (connectionInterfaceName == "Connection Box v5" || connectionInterfaceName == "Connection Box v7")
             connectionInterfaceType = (UInt32)ConintWrapperDll.ECON_ConnectionInterfaces.eCI_CONNBOX_V5;
         else throw new KeyNotFoundException("connectionInterfaceName");
 
-        if (connectionInterfaceCommunicaton != 0 || connectionInterfaceCommunicaton != 1)
-                    new KeyNotFoundException("connectionInterfaceCommunicaton");
+        if (connectionInterfaceCommunicaton != 0 && connectionInterfaceCommunicaton != 1)
+                    throw new KeyNotFoundException("connectionInterfaceCommunicaton");
 
-        if (cmd != "s" || cmd != "r" || cmd != "v")
-                    new KeyNotFoundException("cmd");
+        if (cmd != "s" && cmd != "r" && cmd != "v")
+                    throw new KeyNotFoundException("cmd");
 
         // The capacity must be at least MxSize_pConnectedResponseSize, because that size is handed
         // to the native side as the buffer limit.

@@ -51,8 +51,7 @@ public class EncoderApi : EncoderApiWrapperDll, IDisposable
     }
 
     /// <summary>
-    /// The high and low words are added, not shifted. For example, H=1 and L=2 gives 3, not
-    /// 0x100000002, so this matches a combined value only if H is already pre-shifted or zero.
+    /// The high word is shifted above the low word. For example, H=1 and L=2 gives 0x100000002.
     /// </summary>
     public UInt64 BISS_EDS_ReadValue64(UInt32 SelectedEnum)
     {
@@ -62,7 +61,7 @@ public class EncoderApi : EncoderApiWrapperDll, IDisposable
         Status = ENC_BISS_GetParam(EncoderApiPointer, SelectedEnum, ref ParamValueH, ref ParamValueL);
         if (Status != 0)
             CheckForError(Status, ENC_GET_PARAM + SelectedEnum.ToString());
-        return ParamValueH + ParamValueL;
+        return ((UInt64)ParamValueH << 32) | ParamValueL;
     }
 
     /// <param name="paramEnum">CONIComm_MBiss.BISS_EDS_values</param>

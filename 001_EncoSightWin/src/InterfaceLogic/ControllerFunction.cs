@@ -449,8 +449,8 @@ namespace EncoSightWin.InterfaceLogic
             // Whatever bits of the 64-bit frame the fields do not use. Example: ST 18, MT 16 gives
             // 64-18-16-2-6 = 22 unused bits.
             UnusedLoverBits = 64 - STRes - MTRes - EWRes - CRCRes;
-            // Counts per multiturn step used when combining positions; STRes and MTRes must add up
-            // to no more than 56, or the shifts below go wrong.
+            // Number of multiturn counts; STRes and MTRes must add up to no more than 56, or the
+            // shifts below go wrong.
             MTResCount = (int)Math.Pow(2, MTRes);
 
             // A resolution change invalidates the stored history, so all lists are cleared
@@ -514,9 +514,9 @@ namespace EncoSightWin.InterfaceLogic
 
             if (MTRes != 0)
             {
-                // Uses the MTResCount multiplier. Example: MTRes 2 gives MTResCount 4, and with
-                // MTPos 3, STPos 10 this is 10+4*3 = 22.
-                posString = ((STPos + MTResCount * MTPos)).ToString();
+                // A turn holds 2^STRes single-turn counts. Example: STRes 2, MTPos 3 and STPos 1
+                // give 3*4+1 = 13.
+                posString = (((ulong)MTPos << STRes) + STPos).ToString();
             }
             else
             {

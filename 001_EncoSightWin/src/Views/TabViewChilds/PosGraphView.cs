@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using EncoSightWin.Views.IfaceView;
 using EncoSightWin.Views.TabViewChilds.GraphViewChild;
 using System.Windows.Forms.DataVisualization.Charting;
 

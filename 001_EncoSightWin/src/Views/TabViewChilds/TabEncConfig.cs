@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using EncoSightWin.Views.IfaceView;
 
 namespace EncoSightWin.Views.TabViewChilds
 {

@@ -3,7 +3,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using EncoSightWin.SL;
 using EncoSightWin.Views.TabViewChilds.TabEncStatusChild;
 using System.Windows.Forms.DataVisualization.Charting;
 

@@ -1,0 +1,7 @@
+namespace EncoSightWin.InterfaceLogic
+{
+    /// <summary>
+    /// Marker for messages passed through IEventAggregator.
+    /// </summary>
+    public interface IApplicationEvent { }
+}
