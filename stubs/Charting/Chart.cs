@@ -241,9 +241,12 @@ public class Axis : ChartElement
                 if (double.IsNaN(maximum)) hi += pad;
             }
             // An auto end is rounded outward to a label step, so no point sits on the plot's edge.
-            double step = Step(hi - lo);
-            if (double.IsNaN(minimum)) lo = Math.Floor(lo / step) * step;
-            if (double.IsNaN(maximum)) hi = Math.Ceiling(hi / step) * step;
+            if (hi > lo)
+            {
+                double step = Step(hi - lo);
+                if (double.IsNaN(minimum)) lo = Math.Floor(lo / step) * step;
+                if (double.IsNaN(maximum)) hi = Math.Ceiling(hi / step) * step;
+            }
         }
         if (hi <= lo) hi = lo + 1;
     }

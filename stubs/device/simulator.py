@@ -215,6 +215,8 @@ def main():
                     out = 'ERR 0x%X' % INVALID
                 os.write(master, out.encode() + b'\n')
     finally:
+        for sig in (signal.SIGTERM, signal.SIGINT):   # a second stop must not skip the unplugging
+            signal.signal(sig, signal.SIG_IGN)
         if os.path.realpath(path) == os.ttyname(slave):
             os.unlink(path)
         os.close(master)
