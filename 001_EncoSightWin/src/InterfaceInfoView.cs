@@ -22,7 +22,12 @@ namespace EncoSightWin
         /// </summary>
         private void PictureBox1_Click(object sender, EventArgs e)
         {
-            Process.Start("https://www.encoder-vendor.example/");
+            // Mono's shell execute does not reach the desktop's URL opener, so off Windows the
+            // link is handed to xdg-open itself.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start("xdg-open", "https://www.encoder-vendor.example/");
+            else
+                Process.Start("https://www.encoder-vendor.example/");
         }
 
         protected override void Dispose(bool disposing)
