@@ -95,8 +95,6 @@ namespace EncoSightWin.InterfaceLogic
                 }
                 else
                 {
-                    // Needs ConnectionInterfaceID to be at least 7 characters, otherwise Substring
-                    // throws and the generic handler logs it.
                     controllerStatusM.InterfaceModel = controllerStatusM.ConnectionInterfaceID.Substring(0, 7) + " " + controllerStatusM.ExpectedResponsePartNumber;
                 }
                 controllerStatusM.IsInterfaceConnected = true;

@@ -1,4 +1,6 @@
-using System.Threading;
+using System;
+using System.Linq;
+using System.Windows.Forms;
 
 namespace EncoSightWin.InterfaceLogic
 {
@@ -6,22 +8,10 @@ namespace EncoSightWin.InterfaceLogic
     {
         public void Show(string message)
         {
-            // Each message runs its own message loop on a new thread, so the caller is not blocked
-            // and several boxes can be open at once.
-            Thread t = new Thread(new ThreadStart(() =>
-            {
-                using (CustomMessageBox iw = new CustomMessageBox(message))
-                {
-                    iw.Activate();
-                    try
-                    {
-                        System.Windows.Forms.Application.Run(iw);
-                    }
-                    catch { }
-                }
-            }
-            ));
-            t.Start();
+            // Each message opens a modeless box on the main window's UI thread, so no second
+            // message loop runs, the caller is not blocked and several boxes can be open at once.
+            Form mainView = Application.OpenForms.OfType<MainView>().First();
+            mainView.BeginInvoke(new Action(() => new CustomMessageBox(message).Show()));
         }
     }
 }
