@@ -175,8 +175,8 @@ namespace EncoSightWin
                 {
                     if (IsUSBDeviceEntryChange)
                     {
-                        FindInterfaces();
                         IsUSBDeviceEntryChange = false;
+                        FindInterfaces();
                     }
                     // Position reading takes priority over status reading. Join blocks this loop
                     // until the reader's flag is cleared, so commands and connection polling wait
@@ -341,8 +341,8 @@ namespace EncoSightWin
 
         /// <summary>
         /// Runs on a thread that the worker joins. The loop exits when the flag is cleared by a
-        /// click or a command. A wrapper error clears the flag itself so the worker does not
-        /// restart reading at once.
+        /// click or a command. An error clears the flag itself so the worker does not restart
+        /// reading at once.
         /// </summary>
         private void ReadEncoderPosition()
         {
@@ -389,6 +389,7 @@ namespace EncoSightWin
             catch (Exception e)
             {
                 errorHandler.OperationDesc($"Exception error: {e}");
+                controllerStatusM.IsReadEncoderPositionThreadAlive = false;
             }
             // if something wrong or if controllerStatusM.IsReadEncoderPositionThreadAlive == false
             errorHandler.OperationDesc("Position reading stopped.");
@@ -549,7 +550,7 @@ namespace EncoSightWin
                 controllerStatusM.ExpectedResponsePartNumber = serialPort.dictPortParameters[selectedPort].InterfacePartNumber;
                 controllerStatusM.ExpectedResponseSerialNumber = serialPort.dictPortParameters[selectedPort].InterfaceSerialNumber;
                 controllerStatusM.ConnectionInterfaceID = serialPort.dictPortParameters[selectedPort].InterfaceVersion;
-                if (controllerStatusM.IsInterfaceConnected)
+                if (!controllerStatusM.IsInterfaceConnected)
                 {
                     tabView.TabIntStatus.SetIsCBoxPortVersionEnabled = true;
                 }

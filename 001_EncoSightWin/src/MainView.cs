@@ -124,8 +124,10 @@ namespace EncoSightWin
                 components.Dispose();
             }
 
-            // ResumeLayout runs before base.Dispose, while the form's handle still exists.
-            this.ResumeLayout();
+            // ResumeLayout runs before base.Dispose, while the form's handle still exists, and not
+            // from the finalizer; with no SuspendLayout to match, it forces no layout pass.
+            if (disposing)
+                this.ResumeLayout(false);
             base.Dispose(disposing);
         }
 

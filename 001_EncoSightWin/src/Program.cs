@@ -77,9 +77,9 @@ namespace EncoSightWin
 
          private static void ShowExceptionDetails(Exception Ex)
         {
-            // TargetSite can be null, for example for an exception that was never thrown, and
-            // ToString then throws.
-            MessageBox.Show(Ex.Message, Ex.TargetSite.ToString(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            // Ex is null for a thrown object that is not an Exception, and TargetSite can be null,
+            // for example for an exception that was never thrown.
+            MessageBox.Show(Ex?.Message, Ex?.TargetSite?.ToString(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
     }
 }

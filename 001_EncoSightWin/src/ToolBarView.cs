@@ -1,9 +1,16 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace EncoSightWin
 {
     public partial class ToolBarView : UserControl, IToolBarView
     {
+        // Removes the PropertyChanged handlers of the buttons built by the last call.
+        readonly List<Action> unsubscribe = new List<Action>();
+
         public ToolBarView()
         {
             InitializeComponent();
@@ -14,7 +21,12 @@ namespace EncoSightWin
         /// </summary>
         public void SetCommands(ICommandBase[] commands)
         {
+            unsubscribe.ForEach(undo => undo());
+            unsubscribe.Clear();
+            Control[] old = panelToolBarView.Controls.Cast<Control>().ToArray();
             panelToolBarView.Controls.Clear();
+            foreach (Control control in old)
+                control.Dispose();
 
 
             int i = 0;
@@ -36,25 +48,29 @@ namespace EncoSightWin
                 // Keeps the command for the handlers below, which outlive this loop pass.
                 var tmp = command;
 
-                // The handler may run on any thread; only Enabled is marshalled, with a
-                // non-blocking BeginInvoke, so the caller never waits on the UI thread.
-                command.PropertyChanged += (o, s) =>
+                // The handler may run on any thread; the button is updated on the UI thread, with
+                // a non-blocking BeginInvoke, so the caller never waits on the UI thread.
+                PropertyChangedEventHandler changed = (o, s) =>
                 {
-                    btn.Text = tmp.Text;
-                    btn.TabIndex = tmp.TabIndex;
                     if (btn.InvokeRequired)
                     {
                         btn.BeginInvoke(new MethodInvoker(delegate ()
                         {
+                            btn.Text = tmp.Text;
+                            btn.TabIndex = tmp.TabIndex;
                             btn.Enabled = tmp.IsEnabled;
                         }));
                     }
                     else
                     {
+                        btn.Text = tmp.Text;
+                        btn.TabIndex = tmp.TabIndex;
                         btn.Enabled = tmp.IsEnabled;
                     }
 
                 };
+                command.PropertyChanged += changed;
+                unsubscribe.Add(() => tmp.PropertyChanged -= changed);
 
                 btn.Click += (o, s) =>
                 {

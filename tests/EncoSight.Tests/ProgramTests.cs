@@ -94,6 +94,11 @@ public class ProgramTests : IMessageBoxDisplayService
             WaitFor(() => Text("labEncoderConnected") == "AksIM SN: A10234", "the encoder");
             Assert.Equal("E201-9B E201-9B-01", Text("labInterfaceStatus"));
             Assert.Equal(new[] { ("Connect", false), ("Disconnect", true), ("Power ON", false), ("Power OFF", true), ("Save log", true), ("Clear log", true) }, Toolbar());
+            using (var other = new Simulator("--serial PG-3"))
+            {
+                WaitFor(() => Listed().Any(i => i.Contains("PG-3")), "an interface plugged in while connected");
+                Assert.Equal(listed, OnUi(() => interfaces.Text)); // the connected one stays chosen
+            }
             WaitFor(() => OnUi(() => Find<DataGridView>(mainView, g => g.Rows.Cast<DataGridViewRow>().Any(r => r.Cells.Cast<DataGridViewCell>().Any(c => "AksIM".Equals(c.Value))))) != null, "the data sheet");
 
             OnUi(() => Find<TextBox>(mainView, t => t.Name == "tBoxMTCounterInputValue").Text = "70000");

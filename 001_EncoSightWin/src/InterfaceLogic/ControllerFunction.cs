@@ -322,8 +322,8 @@ namespace EncoSightWin.InterfaceLogic
         }
 
         /// <summary>
-        /// Reopens with the specific class and loads its parameters; any failure is swallowed and
-        /// IsEncoderConnected stays false.
+        /// Reopens with the specific class and loads its parameters; any failure is swallowed,
+        /// the handle is closed and IsEncoderConnected stays false.
         /// </summary>
         public void OpenConnectionWithEncoder(string encoderBaseName)
         {
@@ -338,7 +338,7 @@ namespace EncoSightWin.InterfaceLogic
             }
             catch
             {
-
+                EncClassHandle.Dispose();
             }
         }
 

@@ -20,8 +20,10 @@ namespace EncoSightWin.InterfaceLogic
             if (subscriptions.TryGetValue(typeof(T), out List<object> list))
             {
                 // Publishing works on a snapshot, so handlers may subscribe or unsubscribe during
-                // a publish. The snapshot itself is taken without the lock that Subscribe uses.
-                object[] copy = list.ToArray();
+                // a publish. The snapshot is taken under the lock that Subscribe uses.
+                object[] copy;
+                lock (list)
+                    copy = list.ToArray();
                 foreach (object receiver in copy)
                 {
                     ((Action<T>)receiver)(message);

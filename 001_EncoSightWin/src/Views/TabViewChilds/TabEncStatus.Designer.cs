@@ -275,6 +275,15 @@ namespace EncoSightWin.Views.TabViewChilds
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                // Views not shown at the moment have no parent to dispose them.
+                posGraphView.Dispose();
+                ampPosGraphView.Dispose();
+                speedGraphView.Dispose();
+                aksimErrorsView.Dispose();
+                orbisErrorsView.Dispose();
+            }
             base.Dispose(disposing);
         }
 

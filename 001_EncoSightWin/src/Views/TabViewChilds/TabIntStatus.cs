@@ -41,8 +41,9 @@ namespace EncoSightWin.Views.TabViewChilds
             }
             try
             {
-                // The previous selection is restored by position, not by device. If the new list
-                // is shorter, or empty, the restore index is out of range.
+                // The previous selection is restored by device while it is still listed, else by
+                // position. If the new list is shorter, or empty, the restore index is out of range.
+                string selected = cBoxPortVersion.Text;
                 int selIndex = cBoxPortVersion.SelectedIndex == -1 ? 0 : cBoxPortVersion.SelectedIndex;
                 // Items are cleared before being refilled, so the combo box is already repopulated
                 // when the catch runs.
@@ -53,7 +54,8 @@ namespace EncoSightWin.Views.TabViewChilds
                 {
                     cBoxPortVersion.Items.Add(item.Value.InterfaceVersion + " SN: " + item.Value.InterfaceSerialNumber + " (" + item.Value.PortName + ")"); //Sereal port
                 }
-                cBoxPortVersion.SelectedIndex = selIndex;
+                int kept = cBoxPortVersion.Items.IndexOf(selected);
+                cBoxPortVersion.SelectedIndex = kept >= 0 ? kept : selIndex;
             }
             catch (ArgumentOutOfRangeException)
             {
