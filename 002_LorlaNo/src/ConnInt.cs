@@ -25,12 +25,14 @@ public class ConnInt : ErrorCodeHandle, IDisposable
     }
 
     /// <summary>
-    /// The handle is reset to zero before the open call, so a failed open leaves no stale handle
-    /// behind. KeyNotFoundException is thrown for an unrecognised box name.
+    /// A handle still open is closed and reset to zero before the open call, so a failed open
+    /// leaves no stale handle behind. KeyNotFoundException is thrown for an unrecognised box name.
     /// </summary>
     public void OpenInterface(string connectionInterfaceName, string expectedResponse = "", UInt32 connectionInterfaceCommunicaton = 0, string cmd = "s")
     {        
         UInt32 Status = 0xFFFF;
+        if (this.ConnIntPointer != IntPtr.Zero)
+            ConintWrapperDll.CON_CloseInterface(this.ConnIntPointer);
         this.ConnIntPointer = (IntPtr)0;
         UInt32 connectionInterfaceType;
         if (connectionInterfaceName.StartsWith("E201-9B"))
@@ -63,6 +65,7 @@ public class ConnInt : ErrorCodeHandle, IDisposable
     {
         UInt32 Status = 0;
         Status = ConintWrapperDll.CON_CloseInterface(this.ConnIntPointer);
+        this.ConnIntPointer = IntPtr.Zero;
         CheckForError(Status, "");
     }
 
@@ -168,9 +171,8 @@ public class ConnInt : ErrorCodeHandle, IDisposable
 
 
     /// <summary>
-    /// Closing is skipped when the handle is already zero. If closing throws, the exception is
-    /// swallowed and the handle is zeroed, so Dispose never propagates errors. After a successful
-    /// close the handle value is kept, but disposedValue stops a second close.
+    /// Closing is skipped when the handle is already zero. Closing zeroes the handle; if it throws,
+    /// the exception is swallowed, so Dispose never propagates errors.
     /// </summary>
     protected virtual void Dispose(bool disposing)
     {

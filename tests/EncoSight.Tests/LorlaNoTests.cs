@@ -52,6 +52,8 @@ public class LorlaNoTests
         using var e201 = new ConnInt();
         e201.OpenInterface(E201, "ID-1");
         Assert.Equal((E201, "ID-1", "P-1"), (e201.GetInterfaceVersionString(), e201.GetInterfaceSerialString(), e201.WriteAscii("r")));
+        e201.CloseInterface();
+        Assert.Equal(IntPtr.Zero, e201.ConnIntPointer); // Dispose closes it no second time
 
         using var box = new ConnInt();
         box.OpenInterface("Connection Box v5", "P-2", 0, "r");
