@@ -7,4 +7,4 @@ python3 stubs/device/simulator.py "$@" > /tmp/encosight-simulator.$$ &
 simulator=$!
 trap 'kill $simulator 2>/dev/null; rm -f /tmp/encosight-simulator.$$' EXIT
 until [ -s /tmp/encosight-simulator.$$ ]; do kill -0 $simulator; sleep 0.1; done
-LD_PRELOAD="$PWD/stubs/native/build/libptyserial.so" MONO_IOMAP=all mono 001_EncoSightWin/bin/Debug/net48/EncoSightWin.exe
+LD_PRELOAD="$PWD/stubs/native/build/libptyserial.so" MONO_IOMAP=all mono EncoSightWin/bin/Debug/net48/EncoSightWin.exe
