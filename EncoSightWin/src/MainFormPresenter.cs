@@ -80,7 +80,7 @@ namespace EncoSightWin
                 tabView.TabEncConfig.ButSetZeroPosClick += OnButSetZeroPosClick;
                 tabView.TabEncConfig.ButSetMultiturnCouVClicked += OnbutSetMultiturnCouVClicked;
                 tabView.TabCalibrationView.ButSelfCalibrationClicked += OnButSelfCalibrationClicked;
-                tabView.TabEncConfig.LeaveTextBoxMTCounterPresset += OnLeaveTextBoxMTCounterPresset;
+                tabView.TabEncConfig.TBoxMTCounterInputValueChanged += OnTBoxMTCounterInputValueChanged;
 
                 // Names the constructing thread. Background threads started below do not inherit
                 // this name.
@@ -115,7 +115,7 @@ namespace EncoSightWin
         /// True once an interface has been seen, so the "plug in" prompt is logged once per loss
         /// and not on every scan.
         /// </summary>
-        private bool DescriptionPrintCounter { get; set; }
+        private bool IsDescriptionPrintNeeded { get; set; }
         /// <summary>
         /// Set by the 2 s timer and cleared after a read, which limits temperature and supply reads
         /// to about one per 2 s.
@@ -287,15 +287,15 @@ namespace EncoSightWin
             if (serialPort.dictPortParameters.Count == 0)
             {
                 controllerStatusM.IsAnyDeviceDetected = false;
-                if (DescriptionPrintCounter)
+                if (IsDescriptionPrintNeeded)
                 {
                     errorHandler.OperationDesc("Please plug in the E201-9B interface. Detecting devices... ");
-                    DescriptionPrintCounter = false;
+                    IsDescriptionPrintNeeded = false;
                 }
             }
             else
             {
-                DescriptionPrintCounter = true;
+                IsDescriptionPrintNeeded = true;
                 controllerStatusM.IsAnyDeviceDetected = true;
                 InitInterfaceDetectionParameters();
             }
@@ -509,19 +509,19 @@ namespace EncoSightWin
         {
             if (controllerStatusM.ShowGraphText == "Position")
             {
-                var resul = controllerFunction.SetPositionsArray();
-                tabView.TabEncStatus.SetPositionChartSeries(resul.YPosArrey, resul.YPosWarningArrey, resul.YPosErrorArrey);
+                var positions = controllerFunction.SetPositionsArray();
+                tabView.TabEncStatus.SetPositionChartSeries(positions.YPosArrey, positions.YPosWarningArrey, positions.YPosErrorArrey);
             }
             else if (controllerStatusM.ShowGraphText == "Signal level / Position")
             {
-                var rez = controllerFunction.SetPositionsArray();
+                var positions = controllerFunction.SetPositionsArray();
                 uint[] yAmplitudes = controllerFunction.SetAmplitudeArray();
-                tabView.TabEncStatus.SetAmpPosChartSeriesArray(rez.YPosArrey, rez.YPosWarningArrey, rez.YPosErrorArrey, yAmplitudes);
+                tabView.TabEncStatus.SetAmpPosChartSeriesArray(positions.YPosArrey, positions.YPosWarningArrey, positions.YPosErrorArrey, yAmplitudes);
             }
             else if (controllerStatusM.ShowGraphText == "Speed")
             {
-                var zz = controllerFunction.SetSpeedArray();
-                tabView.TabEncStatus.SetSpeedChartSeriesArray(zz);
+                var speeds = controllerFunction.SetSpeedArray();
+                tabView.TabEncStatus.SetSpeedChartSeriesArray(speeds);
             }
         }
 
@@ -582,7 +582,7 @@ namespace EncoSightWin
             controllerStatusM.DisplaySTPosAs = tabView.TabEncStatus.GetCBoxSinPosDisplayAsText;
             if (controllerStatusM.DisplaySTPosAs == "DEG")
             {
-                tabView.TabEncStatus.SetGraphsPropertiesOnDegrease();
+                tabView.TabEncStatus.SetGraphsPropertiesOnDegrees();
             }
             else
             {
@@ -604,8 +604,8 @@ namespace EncoSightWin
             // zoom reset event
             tabView.TabEncStatus.ZoomResetCurrentChart();
             controllerStatusM.NumberOfSamples = tabView.TabEncStatus.GetNumOfSamples();
-            var resul = controllerFunction.SetSpeedArray();
-            tabView.TabEncStatus.SetSpeedChartSeriesArray(resul);
+            var speeds = controllerFunction.SetSpeedArray();
+            tabView.TabEncStatus.SetSpeedChartSeriesArray(speeds);
         }
 
         private void OnCBoxShowGraphDropDownClosed(object sender, EventArgs e)
@@ -664,7 +664,7 @@ namespace EncoSightWin
         /// Enables the preset button only for 0..65535. An empty box disables it without showing a
         /// message.
         /// </summary>
-        private void OnLeaveTextBoxMTCounterPresset(object sender, EventArgs e)
+        private void OnTBoxMTCounterInputValueChanged(object sender, EventArgs e)
         {
             var mtCounter = tabView.TabEncConfig.GetTBoxMTCounterInputValue;
             if (uint.TryParse(mtCounter, out uint numMTpresset) && numMTpresset >= 0 && numMTpresset <= 65535 && bissModel.MTRes >= 0)

@@ -31,7 +31,7 @@ namespace EncoSightWin
             this.tabControl = new System.Windows.Forms.TabControl();
             this.TabPageInterfaceSettings = new System.Windows.Forms.TabPage();
             this.TabPageEncoderPos = new System.Windows.Forms.TabPage();
-            this.TabPageEncoderPosition = new System.Windows.Forms.TabPage();
+            this.TabPageEncoderStatus = new System.Windows.Forms.TabPage();
             this.TabPageEleDataSheed = new System.Windows.Forms.TabPage();
             this.TabPageEncConfig = new System.Windows.Forms.TabPage();
             this.TabPageEncoderCalibration = new System.Windows.Forms.TabPage();
@@ -42,7 +42,7 @@ namespace EncoSightWin
             // 
             this.tabControl.Controls.Add(this.TabPageInterfaceSettings);
             this.tabControl.Controls.Add(this.TabPageEncoderPos);
-            this.tabControl.Controls.Add(this.TabPageEncoderPosition);
+            this.tabControl.Controls.Add(this.TabPageEncoderStatus);
             this.tabControl.Controls.Add(this.TabPageEleDataSheed);
             this.tabControl.Controls.Add(this.TabPageEncConfig);
             this.tabControl.Controls.Add(this.TabPageEncoderCalibration);
@@ -73,15 +73,15 @@ namespace EncoSightWin
             this.TabPageEncoderPos.Text = "Encoder Position";
             this.TabPageEncoderPos.UseVisualStyleBackColor = true;
             // 
-            // TabPageEncoderPosition
+            // TabPageEncoderStatus
             // 
-            this.TabPageEncoderPosition.Location = new System.Drawing.Point(4, 22);
-            this.TabPageEncoderPosition.Name = "TabPageEncoderPosition";
-            this.TabPageEncoderPosition.Padding = new System.Windows.Forms.Padding(3);
-            this.TabPageEncoderPosition.Size = new System.Drawing.Size(592, 574);
-            this.TabPageEncoderPosition.TabIndex = 1;
-            this.TabPageEncoderPosition.Text = "Encoder Status";
-            this.TabPageEncoderPosition.UseVisualStyleBackColor = true;
+            this.TabPageEncoderStatus.Location = new System.Drawing.Point(4, 22);
+            this.TabPageEncoderStatus.Name = "TabPageEncoderStatus";
+            this.TabPageEncoderStatus.Padding = new System.Windows.Forms.Padding(3);
+            this.TabPageEncoderStatus.Size = new System.Drawing.Size(592, 574);
+            this.TabPageEncoderStatus.TabIndex = 1;
+            this.TabPageEncoderStatus.Text = "Encoder Status";
+            this.TabPageEncoderStatus.UseVisualStyleBackColor = true;
             // 
             // TabPageEleDataSheed
             // 
@@ -129,7 +129,7 @@ namespace EncoSightWin
         private System.Windows.Forms.TabControl tabControl;
         private System.Windows.Forms.TabPage TabPageEleDataSheed;
         private System.Windows.Forms.TabPage TabPageInterfaceSettings;
-        private System.Windows.Forms.TabPage TabPageEncoderPosition;
+        private System.Windows.Forms.TabPage TabPageEncoderStatus;
         private System.Windows.Forms.TabPage TabPageEncConfig;
         private System.Windows.Forms.TabPage TabPageEncoderPos;
         private System.Windows.Forms.TabPage TabPageEncoderCalibration;

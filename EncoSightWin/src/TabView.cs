@@ -34,13 +34,11 @@ namespace EncoSightWin
             };
             TabPageEncoderPos.Controls.Add(tabEncoderPositionView);
 
-            // TabPageEncoderPosition carries the "Encoder Status" caption, so it receives the
-            // status view, not the position view.
             tabEncStatus = new TabEncStatus
             {
                 Dock = DockStyle.Fill
             };
-            TabPageEncoderPosition.Controls.Add(tabEncStatus);
+            TabPageEncoderStatus.Controls.Add(tabEncStatus);
 
             tabDataSheedsView = new TabDataSheedsView
             {

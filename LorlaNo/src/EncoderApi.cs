@@ -28,16 +28,16 @@ public class EncoderApi : EncoderApiWrapperDll, IDisposable
     /// </summary>
     public string ENC_OpenEncoder(IntPtr connIntPointer)
     {
-        byte[] ENC_EncoderPartNumberMaxLength = new byte[16];
+        byte[] pEncPartNumber = new byte[16];
         UInt32 Status = 0;
         UInt32 pEncoderPartNumberSize = 16;
         UInt32 MaxSize = 16;
-        Status = ENC_OpenInterface(ref EncoderApiPointer, connIntPointer, ENC_EncoderPartNumberMaxLength, ref pEncoderPartNumberSize, MaxSize);
+        Status = ENC_OpenInterface(ref EncoderApiPointer, connIntPointer, pEncPartNumber, ref pEncoderPartNumberSize, MaxSize);
         // CheckForError is only reached on a non-zero status, and receives the method name for
         // context.
         if (Status != 0)
             CheckForError(Status, MethodBase.GetCurrentMethod().Name);
-        return Encoding.Default.GetString(ENC_EncoderPartNumberMaxLength);
+        return Encoding.Default.GetString(pEncPartNumber);
     }
 
 

@@ -35,22 +35,22 @@ namespace EncoSightWin.InterfaceLogic
         /// </summary>
         int EWRes = 2;
         int CRCRes = 6;
-        int UnusedLoverBits { get; set; }
+        int UnusedLowerBits { get; set; }
         int MTResCount { get; set; }
         int MTRes { get; set; }
         int STRes { get; set; }
 
         /// <summary>
-        /// The Count lists and the Degrease lists hold the same samples in counts and in whole
+        /// The Count lists and the Degrees lists hold the same samples in counts and in whole
         /// degrees; every list gets one entry per sample, so they stay index-aligned.
         /// </summary>
         List<uint> singleTurnPosListCount = new List<uint>(10000);
         List<uint> singleTurnPosErrorListCount = new List<uint>(10000);
         List<uint> singleTurnPosWarningListCount = new List<uint>(10000);
 
-        List<uint> singleTurnPosListDegrease = new List<uint>(10000);
-        List<uint> singleTurnPosErrorListDegrease = new List<uint>(10000);
-        List<uint> singleTurnPosWarningListDegrease = new List<uint>(10000);
+        List<uint> singleTurnPosListDegrees = new List<uint>(10000);
+        List<uint> singleTurnPosErrorListDegrees = new List<uint>(10000);
+        List<uint> singleTurnPosWarningListDegrees = new List<uint>(10000);
 
         List<uint> signalAmplitudeList = new List<uint>(10000);
 
@@ -446,7 +446,7 @@ namespace EncoSightWin.InterfaceLogic
             MTRes = bissModel.MTRes;
             // Whatever bits of the 64-bit frame the fields do not use. Example: ST 18, MT 16 gives
             // 64-18-16-2-6 = 22 unused bits.
-            UnusedLoverBits = 64 - STRes - MTRes - EWRes - CRCRes;
+            UnusedLowerBits = 64 - STRes - MTRes - EWRes - CRCRes;
             // Number of multiturn counts; STRes and MTRes must add up to no more than 56, or the
             // shifts below go wrong.
             MTResCount = (int)Math.Pow(2, MTRes);
@@ -465,9 +465,9 @@ namespace EncoSightWin.InterfaceLogic
             singleTurnPosErrorListCount.Clear();
             singleTurnPosWarningListCount.Clear();
 
-            singleTurnPosListDegrease.Clear();
-            singleTurnPosErrorListDegrease.Clear();
-            singleTurnPosWarningListDegrease.Clear();
+            singleTurnPosListDegrees.Clear();
+            singleTurnPosErrorListDegrees.Clear();
+            singleTurnPosWarningListDegrees.Clear();
 
             signalAmplitudeList.Clear();
             speedList.Clear();
@@ -485,19 +485,19 @@ namespace EncoSightWin.InterfaceLogic
             {
                 // Shifting left first removes the higher fields and shifting right drops the lower
                 // ones, so each field is taken out on its own.
-                MTPos = (uint)(PositionFrame >> (STRes + EWRes + CRCRes + UnusedLoverBits));
+                MTPos = (uint)(PositionFrame >> (STRes + EWRes + CRCRes + UnusedLowerBits));
             }
-            uint STPos = (uint)(PositionFrame << (MTRes) >> (MTRes + EWRes + CRCRes + UnusedLoverBits));
+            uint STPos = (uint)(PositionFrame << (MTRes) >> (MTRes + EWRes + CRCRes + UnusedLowerBits));
 
-            uint WPos = (uint)(PositionFrame << (MTRes + STRes) >> (MTRes + STRes + CRCRes + UnusedLoverBits));
+            uint WPos = (uint)(PositionFrame << (MTRes + STRes) >> (MTRes + STRes + CRCRes + UnusedLowerBits));
 
             // In the EW pair the high bit is the warning and the low bit is the error.
             uint WPosWarning = WPos >> 1;
             uint WPosError = WPos << 31 >> 31;
 
-            uint CPos = (uint)(PositionFrame << (MTRes + STRes + EWRes) >> (MTRes + STRes + EWRes + UnusedLoverBits));
+            uint CPos = (uint)(PositionFrame << (MTRes + STRes + EWRes) >> (MTRes + STRes + EWRes + UnusedLowerBits));
 
-            long dataBits = (long)(PositionFrame >> (CRCRes + UnusedLoverBits));
+            long dataBits = (long)(PositionFrame >> (CRCRes + UnusedLowerBits));
 
 
             // The bits are active-low: a 0 means a warning or error is present.
@@ -594,9 +594,9 @@ namespace EncoSightWin.InterfaceLogic
                 singleTurnPosWarningListCount.RemoveAt(0);
                 singleTurnPosErrorListCount.RemoveAt(0);
 
-                singleTurnPosListDegrease.RemoveAt(0);
-                singleTurnPosErrorListDegrease.RemoveAt(0);
-                singleTurnPosWarningListDegrease.RemoveAt(0);
+                singleTurnPosListDegrees.RemoveAt(0);
+                singleTurnPosErrorListDegrees.RemoveAt(0);
+                singleTurnPosWarningListDegrees.RemoveAt(0);
 
                 signalAmplitudeList.RemoveAt(0);
                 speedList.RemoveAt(0);
@@ -608,9 +608,9 @@ namespace EncoSightWin.InterfaceLogic
             singleTurnPosWarningListCount.Add(result.IsPosWarning ? result.STPos : uint.MaxValue);
             singleTurnPosErrorListCount.Add(result.IsPosError ? result.STPos : uint.MaxValue);
 
-            singleTurnPosListDegrease.Add(degreesPosition);
-            singleTurnPosWarningListDegrease.Add(result.IsPosWarning ? degreesPosition : uint.MaxValue);
-            singleTurnPosErrorListDegrease.Add(result.IsPosError ? degreesPosition : uint.MaxValue);
+            singleTurnPosListDegrees.Add(degreesPosition);
+            singleTurnPosWarningListDegrees.Add(result.IsPosWarning ? degreesPosition : uint.MaxValue);
+            singleTurnPosErrorListDegrees.Add(result.IsPosError ? degreesPosition : uint.MaxValue);
 
             // The square root makes the signal-level reading easier to chart.
             signalAmplitudeList.Add((uint)(Math.Sqrt(signalLevel)));
@@ -634,9 +634,9 @@ namespace EncoSightWin.InterfaceLogic
             if (controllerStatusM.DisplaySTPosAs == "DEG")
             {
                 // Takes the newest NumberOfSamples entries, or all of them if there are fewer.
-                singleTurnPosListArray = singleTurnPosListDegrease.Skip(Math.Max(0, singleTurnPosListDegrease.Count() - controllerStatusM.NumberOfSamples)).ToArray();
-                singleTurnSPosErrorListArray = singleTurnPosErrorListDegrease.Skip(Math.Max(0, singleTurnPosErrorListDegrease.Count() - controllerStatusM.NumberOfSamples)).ToArray();
-                singleTurnPosWarningListArray = singleTurnPosWarningListDegrease.Skip(Math.Max(0, singleTurnPosWarningListDegrease.Count() - controllerStatusM.NumberOfSamples)).ToArray();
+                singleTurnPosListArray = singleTurnPosListDegrees.Skip(Math.Max(0, singleTurnPosListDegrees.Count() - controllerStatusM.NumberOfSamples)).ToArray();
+                singleTurnSPosErrorListArray = singleTurnPosErrorListDegrees.Skip(Math.Max(0, singleTurnPosErrorListDegrees.Count() - controllerStatusM.NumberOfSamples)).ToArray();
+                singleTurnPosWarningListArray = singleTurnPosWarningListDegrees.Skip(Math.Max(0, singleTurnPosWarningListDegrees.Count() - controllerStatusM.NumberOfSamples)).ToArray();
             }
             else
             {

@@ -10,7 +10,7 @@ namespace EncoSightWin.Views.TabViewChilds
         event EventHandler ButFactoryResetClicked;
         event EventHandler ButSetZeroPosClick;
         event EventHandler ButSetMultiturnCouVClicked;
-        event EventHandler LeaveTextBoxMTCounterPresset;
+        event EventHandler TBoxMTCounterInputValueChanged;
 
         /// <summary>
         /// The second flag tells the view whether the multiturn controls apply.

@@ -29,7 +29,7 @@ namespace EncoSightWin.Views.TabViewChilds
         string GetcBoxShowGraphText { get; }
 
         void IsMultiturnPosEnable(bool isEnable);
-        void SetGraphsPropertiesOnDegrease();
+        void SetGraphsPropertiesOnDegrees();
         /// <summary>
         /// Scales the graphs to raw counts, so the single-turn resolution sets the axis range.
         /// </summary>

@@ -20,7 +20,7 @@ namespace EncoSightWin.Views.TabViewChilds
             this.tLPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.tBoxMTCounterValue = new System.Windows.Forms.TextBox();
             this.tBoxSetZeroPosition = new System.Windows.Forms.TextBox();
-            this.butbutSetZeroPos = new System.Windows.Forms.Button();
+            this.butSetZeroPos = new System.Windows.Forms.Button();
             this.butFactoryReset = new System.Windows.Forms.Button();
             this.tBoxFactoryReset = new System.Windows.Forms.TextBox();
             this.butSetMultiturnCouP = new System.Windows.Forms.Button();
@@ -36,7 +36,7 @@ namespace EncoSightWin.Views.TabViewChilds
             this.tLPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tLPanel1.Controls.Add(this.tBoxMTCounterValue, 1, 3);
             this.tLPanel1.Controls.Add(this.tBoxSetZeroPosition, 1, 1);
-            this.tLPanel1.Controls.Add(this.butbutSetZeroPos, 0, 1);
+            this.tLPanel1.Controls.Add(this.butSetZeroPos, 0, 1);
             this.tLPanel1.Controls.Add(this.butFactoryReset, 0, 0);
             this.tLPanel1.Controls.Add(this.tBoxFactoryReset, 1, 0);
             this.tLPanel1.Controls.Add(this.butSetMultiturnCouP, 0, 2);
@@ -91,18 +91,18 @@ namespace EncoSightWin.Views.TabViewChilds
             this.tBoxSetZeroPosition.TabStop = false;
             this.tBoxSetZeroPosition.Text = "Current encoder singleturn position will be set as new start point for a singleturn position scale.\r\n";
             // 
-            // butbutSetZeroPos
+            // butSetZeroPos
             // 
-            this.butbutSetZeroPos.Dock = System.Windows.Forms.DockStyle.Top;
-            this.butbutSetZeroPos.Enabled = false;
-            this.butbutSetZeroPos.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-            this.butbutSetZeroPos.Location = new System.Drawing.Point(4, 72);
-            this.butbutSetZeroPos.Margin = new System.Windows.Forms.Padding(4);
-            this.butbutSetZeroPos.Name = "butbutSetZeroPos";
-            this.butbutSetZeroPos.Size = new System.Drawing.Size(183, 32);
-            this.butbutSetZeroPos.TabIndex = 10;
-            this.butbutSetZeroPos.Text = "Set zero position";
-            this.butbutSetZeroPos.UseVisualStyleBackColor = true;
+            this.butSetZeroPos.Dock = System.Windows.Forms.DockStyle.Top;
+            this.butSetZeroPos.Enabled = false;
+            this.butSetZeroPos.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+            this.butSetZeroPos.Location = new System.Drawing.Point(4, 72);
+            this.butSetZeroPos.Margin = new System.Windows.Forms.Padding(4);
+            this.butSetZeroPos.Name = "butSetZeroPos";
+            this.butSetZeroPos.Size = new System.Drawing.Size(183, 32);
+            this.butSetZeroPos.TabIndex = 10;
+            this.butSetZeroPos.Text = "Set zero position";
+            this.butSetZeroPos.UseVisualStyleBackColor = true;
             // 
             // butFactoryReset
             // 
@@ -194,7 +194,7 @@ namespace EncoSightWin.Views.TabViewChilds
 
         private System.Windows.Forms.TableLayoutPanel tLPanel1;
         private System.Windows.Forms.Button butFactoryReset;
-        private System.Windows.Forms.Button butbutSetZeroPos;
+        private System.Windows.Forms.Button butSetZeroPos;
         private System.Windows.Forms.TextBox tBoxFactoryReset;
         private System.Windows.Forms.TextBox tBoxSetZeroPosition;
         private System.Windows.Forms.Button butSetMultiturnCouP;

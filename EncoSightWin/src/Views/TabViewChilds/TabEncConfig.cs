@@ -19,18 +19,15 @@ namespace EncoSightWin.Views.TabViewChilds
         }
         public event EventHandler ButSetZeroPosClick
         {
-            add { this.butbutSetZeroPos.Click += value; }
-            remove { this.butbutSetZeroPos.Click -= value; }
+            add { this.butSetZeroPos.Click += value; }
+            remove { this.butSetZeroPos.Click -= value; }
         }
         public event EventHandler ButSetMultiturnCouVClicked
         {
             add { this.butSetMultiturnCouP.Click += value; }
             remove { this.butSetMultiturnCouP.Click -= value; }
         }
-        /// <summary>
-        /// Despite its name, this fires on every TextChanged of the preset input box, not on Leave.
-        /// </summary>
-        public event EventHandler LeaveTextBoxMTCounterPresset
+        public event EventHandler TBoxMTCounterInputValueChanged
         {
             add { this.tBoxMTCounterInputValue.TextChanged += value; }
             remove { this.tBoxMTCounterInputValue.TextChanged -= value; }
@@ -48,7 +45,7 @@ namespace EncoSightWin.Views.TabViewChilds
             }
 
             this.butFactoryReset.Enabled = isEnable;
-            this.butbutSetZeroPos.Enabled = isEnable;
+            this.butSetZeroPos.Enabled = isEnable;
 
             // The multiturn button always starts disabled here, whatever isEnable is; only
             // IsbutSetMultiturnCouPEnable turns it on, so a caller must set that after this call.

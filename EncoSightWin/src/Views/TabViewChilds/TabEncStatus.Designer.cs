@@ -184,9 +184,9 @@ namespace EncoSightWin.Views.TabViewChilds
                 .AxisX.Maximum = numberOfSamples;
             return Convert.ToInt32(this.cBoxNumOfSamples.SelectedItem);
             }
-        public void SetGraphsPropertiesOnDegrease()
+        public void SetGraphsPropertiesOnDegrees()
             {
-            if (InvokeRequired) { Invoke(new Action(this.SetGraphsPropertiesOnDegrease)); return; }
+            if (InvokeRequired) { Invoke(new Action(this.SetGraphsPropertiesOnDegrees)); return; }
             this.posGraphView.STPosChart.ChartAreas[0].AxisY.Minimum = 0;
             this.posGraphView.STPosChart.ChartAreas[0].AxisY.Interval = 60;
             this.posGraphView.STPosChart.ChartAreas[0].AxisY.Maximum = 360;
