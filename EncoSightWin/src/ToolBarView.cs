@@ -45,9 +45,6 @@ namespace EncoSightWin
 
                 toolBarTip.SetToolTip(btn, command.ToolTip);
 
-                // Keeps the command for the handlers below, which outlive this loop pass.
-                var tmp = command;
-
                 // The handler may run on any thread; the button is updated on the UI thread, with
                 // a non-blocking BeginInvoke, so the caller never waits on the UI thread.
                 PropertyChangedEventHandler changed = (o, s) =>
@@ -56,25 +53,25 @@ namespace EncoSightWin
                     {
                         btn.BeginInvoke(new MethodInvoker(delegate ()
                         {
-                            btn.Text = tmp.Text;
-                            btn.TabIndex = tmp.TabIndex;
-                            btn.Enabled = tmp.IsEnabled;
+                            btn.Text = command.Text;
+                            btn.TabIndex = command.TabIndex;
+                            btn.Enabled = command.IsEnabled;
                         }));
                     }
                     else
                     {
-                        btn.Text = tmp.Text;
-                        btn.TabIndex = tmp.TabIndex;
-                        btn.Enabled = tmp.IsEnabled;
+                        btn.Text = command.Text;
+                        btn.TabIndex = command.TabIndex;
+                        btn.Enabled = command.IsEnabled;
                     }
 
                 };
                 command.PropertyChanged += changed;
-                unsubscribe.Add(() => tmp.PropertyChanged -= changed);
+                unsubscribe.Add(() => command.PropertyChanged -= changed);
 
                 btn.Click += (o, s) =>
                 {
-                    tmp.Execute();
+                    command.Execute();
                 };
 
                 panelToolBarView.Controls.Add(btn);

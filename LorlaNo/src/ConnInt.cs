@@ -21,7 +21,7 @@ public class ConnInt : ErrorCodeHandle, IDisposable
 
     public ConnInt()
     {
-        this.ConnIntPointer = (IntPtr)0;//CSharp IntPtr = C NULL Pointer
+        this.ConnIntPointer = IntPtr.Zero;
     }
 
     /// <summary>
@@ -33,7 +33,7 @@ public class ConnInt : ErrorCodeHandle, IDisposable
         UInt32 Status = 0xFFFF;
         if (this.ConnIntPointer != IntPtr.Zero)
             ConintWrapperDll.CON_CloseInterface(this.ConnIntPointer);
-        this.ConnIntPointer = (IntPtr)0;
+        this.ConnIntPointer = IntPtr.Zero;
         UInt32 connectionInterfaceType;
         if (connectionInterfaceName.StartsWith("E201-9B"))
             connectionInterfaceType = (UInt32)ConintWrapperDll.ECON_ConnectionInterfaces.eCI_E2019B_V1;
@@ -74,9 +74,8 @@ public class ConnInt : ErrorCodeHandle, IDisposable
     /// </summary>
     public void SetEncoderCommunication()
     {
-        int eCI_COM_BiSS_MODE = (int)ConintWrapperDll.ECON_CommMode.eCI_COM_BiSS_MODE;
         UInt32 Status = 0;
-        UInt32 commMode = (UInt32)eCI_COM_BiSS_MODE;
+        UInt32 commMode = (UInt32)ConintWrapperDll.ECON_CommMode.eCI_COM_BiSS_MODE;
         Status = ConintWrapperDll.CON_SetEncoderCommunication(this.ConnIntPointer, commMode);
         CheckForError(Status, "");
     }
@@ -178,8 +177,7 @@ public class ConnInt : ErrorCodeHandle, IDisposable
     {
         if (!disposedValue)
         {
-            var IntPtrZero = IntPtr.Zero;
-            if (this.ConnIntPointer != IntPtrZero)
+            if (this.ConnIntPointer != IntPtr.Zero)
             {
                 try
                 {
@@ -187,7 +185,7 @@ public class ConnInt : ErrorCodeHandle, IDisposable
                 }
                 catch (Exception)
                 {
-                    this.ConnIntPointer = IntPtrZero;                    
+                    this.ConnIntPointer = IntPtr.Zero;                    
                 }
             }
             disposedValue = true;

@@ -409,7 +409,7 @@ namespace EncoSightWin.InterfaceLogic
                 }
                 else
                 {
-                    encoderTemperature = ((int)temperature).ToString() + "°C";
+                    encoderTemperature = temperature.ToString() + "°C";
                 }
             }
             catch (ErrorCodeException ee)
@@ -518,7 +518,7 @@ namespace EncoSightWin.InterfaceLogic
             }
             else
             {
-                posString = (STPos).ToString();
+                posString = STPos.ToString();
             }
 
 
@@ -701,7 +701,7 @@ namespace EncoSightWin.InterfaceLogic
             {
                 valueString = Convert.ToString(position, 2);
                 // Binary is padded to the field width so leading zero bits stay visible.
-                valueString = valueString.ToString().PadLeft(resolution, '0');
+                valueString = valueString.PadLeft(resolution, '0');
             }
             return valueString;
         }
