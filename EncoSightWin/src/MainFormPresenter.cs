@@ -231,7 +231,7 @@ namespace EncoSightWin
                             }
                             else
                             {
-                                errorHandler.ShowMessageBox("Multiturn counter preset value is an invalid number.");
+                                errorHandler.ShowMessageBox(ErrorDescriptoions.MULTITURN_COUNTER_PRESET_VALUE_ERROR);
                             }
                             OnEventEnd();
                             controllerStatusM.IsMultiturnCounterPresetEventRise = false;
@@ -270,7 +270,7 @@ namespace EncoSightWin
                 }
                 catch (Exception e)
                 {
-                    errorHandler.OperationDesc("Exception error: " + e.Message);
+                    errorHandler.OperationDesc(ErrorDescriptoions.MAJOR_EXCEPTION_ERROR + e.Message);
                 }
             } // while() ...
         }
@@ -289,7 +289,7 @@ namespace EncoSightWin
                 controllerStatusM.IsAnyDeviceDetected = false;
                 if (IsDescriptionPrintNeeded)
                 {
-                    errorHandler.OperationDesc("Please plug in the E201-9B interface. Detecting devices... ");
+                    errorHandler.OperationDesc(OperationDescription.DETECTING_INTERFACE);
                     IsDescriptionPrintNeeded = false;
                 }
             }
@@ -331,11 +331,11 @@ namespace EncoSightWin
 
         private void SetBeginEncoderPositionParameters()
         {
-            errorHandler.OperationDesc("Position reading started.");
+            errorHandler.OperationDesc(OperationDescription.POSITION_READING_START);
             // graph display mode set to single or multiturn
             tabView.TabEncoderPositionView.DoubleChartPosition.IsMultiturnEnable(bissModel.MTRes != 0);
             tabView.TabEncoderPositionView.DoubleChartPosition.ClearSeriesYpoints();
-            tabView.TabEncoderPositionView.SetButtonPositionReadStartText = "Stop reading";
+            tabView.TabEncoderPositionView.SetButtonPositionReadStartText = OperationDescription.BUTTON_TEXT_STOP_READING;
             controllerFunction.SetPositionFixParameters();
         }
 
@@ -384,7 +384,7 @@ namespace EncoSightWin
                 errorHandler.OperationDesc(e.Message);
                 controllerStatusM.IsReadEncoderPositionThreadAlive = false;
                 tabView.TabEncoderPositionView.SetPositionText = "";
-                errorHandler.OperationDesc("Position reading error.");
+                errorHandler.OperationDesc(OperationDescription.POSITION_READING_ERROR);
             }
             catch (Exception e)
             {
@@ -392,8 +392,8 @@ namespace EncoSightWin
                 controllerStatusM.IsReadEncoderPositionThreadAlive = false;
             }
             // if something wrong or if controllerStatusM.IsReadEncoderPositionThreadAlive == false
-            errorHandler.OperationDesc("Position reading stopped.");
-            tabView.TabEncoderPositionView.SetButtonPositionReadStartText = "Start reading";
+            errorHandler.OperationDesc(OperationDescription.POSITION_READING_STOP);
+            tabView.TabEncoderPositionView.SetButtonPositionReadStartText = OperationDescription.BUTTON_TEXT_START_READING;
         }
 
         private void OnButtonReadEncoderStatusClick(object sender, EventArgs e)
@@ -407,8 +407,8 @@ namespace EncoSightWin
 
         private void SetBeginEncoderStatusParameters()
         {
-            errorHandler.OperationDesc("Position reading started.");
-            tabView.TabEncStatus.SetButPosReadStartText = "Stop reading";
+            errorHandler.OperationDesc(OperationDescription.POSITION_READING_START);
+            tabView.TabEncStatus.SetButPosReadStartText = OperationDescription.BUTTON_TEXT_STOP_READING;
             // zeroOffset initialising
             controllerFunction.SetPositionFixParameters();
 
@@ -467,8 +467,8 @@ namespace EncoSightWin
             // clear variable and set not defined value on displayed
             controllerStatusM.IsReadEncoderStatusThreadAlive = RemoveEncoderStatusErrors();
             tabView.TabEncStatus.ShowPosition("", "", false, false, false);
-            errorHandler.OperationDesc("Position reading stopped.");
-            tabView.TabEncStatus.SetButPosReadStartText = "Start reading";
+            errorHandler.OperationDesc(OperationDescription.POSITION_READING_STOP);
+            tabView.TabEncStatus.SetButPosReadStartText = OperationDescription.BUTTON_TEXT_START_READING;
         }
 
         /// <summary>
@@ -558,11 +558,11 @@ namespace EncoSightWin
             catch (KeyNotFoundException )
             {
                 tabView.TabIntStatus.SetIsCBoxPortVersionEnabled = false;
-                errorHandler.OperationDesc("Not detected interface E201-9B.");
+                errorHandler.OperationDesc(ErrorDescriptoions.MAJOR_KEY_NOT_FOUND_EXCEPTION_ERROR);
             }
             catch (Exception e)
             {
-                errorHandler.OperationDesc("Exception error: " + e.Message);
+                errorHandler.OperationDesc(ErrorDescriptoions.MAJOR_EXCEPTION_ERROR + e.Message);
             }
         }
 
@@ -676,7 +676,7 @@ namespace EncoSightWin
                 tabView.TabEncConfig.IsbutSetMultiturnCouPEnable = false;
                 if (mtCounter != string.Empty)
                 {
-                    errorHandler.ShowMessageBox("Multiturn counter preset value is an invalid number.");
+                    errorHandler.ShowMessageBox(ErrorDescriptoions.MULTITURN_COUNTER_PRESET_VALUE_ERROR);
                 }
             }
         }

@@ -75,7 +75,7 @@ namespace EncoSightWin.InterfaceLogic
         /// </summary>
         public void InterfaceConnect()
         {
-            errorHandler.OperationDesc("Interface connect operation STARTED.");
+            errorHandler.OperationDesc(OperationDescription.INTERFACE_CONNECT_START);
 
             connInt = new ConnInt();
             controllerStatusM.InterfaceModel = "";
@@ -85,7 +85,7 @@ namespace EncoSightWin.InterfaceLogic
                 // Any failure here leaves IsInterfaceConnected false and power off, because the
                 // flag and power-on come only after a successful open.
                 connInt.OpenInterface(controllerStatusM.ConnectionInterfaceID, controllerStatusM.ExpectedResponseSerialNumber);
-                errorHandler.HandleErrorLog(0, "Interface connected.");
+                errorHandler.HandleErrorLog(0, OperationDescription.INTERFACE_CONNECTED);
                 if (controllerStatusM.ConnectionInterfaceID.Contains("Connection Box"))
                 {
                     controllerStatusM.InterfaceModel = controllerStatusM.ConnectionInterfaceID;
@@ -103,22 +103,22 @@ namespace EncoSightWin.InterfaceLogic
             }
             catch (KeyNotFoundException)
             {
-                errorHandler.OperationDesc("Not detected interface E201-9B.");
+                errorHandler.OperationDesc(ErrorDescriptoions.MAJOR_KEY_NOT_FOUND_EXCEPTION_ERROR);
             }
             catch (SEHException)
             {
-                errorHandler.OperationDesc("Major exception error - System.Runtime.InteropServices.SEHException: ");
+                errorHandler.OperationDesc(ErrorDescriptoions.MAJOR_SEH_EXCEPTION_ERROR);
             }
             catch (ErrorCodeException ee)
             {
-                errorHandler.OperationDesc(ee.Message + "Interface connected.");
+                errorHandler.OperationDesc(ee.Message + OperationDescription.INTERFACE_CONNECTED);
             }
             catch (Exception e)
             {
-                errorHandler.OperationDesc(e.ToString() + "Interface connected.");
+                errorHandler.OperationDesc(e.ToString() + OperationDescription.INTERFACE_CONNECTED);
             }
 
-            errorHandler.OperationDesc("Interface connect operation FINISHED.");
+            errorHandler.OperationDesc(OperationDescription.INTERFACE_CONNECT_FINISH);
         }
 
 
@@ -137,12 +137,12 @@ namespace EncoSightWin.InterfaceLogic
             }
             catch (ErrorCodeException ee)
             {
-                errorHandler.OperationDesc(ee.Message + "Interface connected.");
+                errorHandler.OperationDesc(ee.Message + OperationDescription.INTERFACE_CONNECTED);
                 InterfaceDisconnect();
             }
             catch (Exception e)
             {
-                errorHandler.OperationDesc(e.ToString() + "Interface connected.");
+                errorHandler.OperationDesc(e.ToString() + OperationDescription.INTERFACE_CONNECTED);
                 InterfaceDisconnect();
             }
         }
@@ -152,7 +152,7 @@ namespace EncoSightWin.InterfaceLogic
         /// </summary>
         public void InterfaceDisconnect()
         {
-            errorHandler.OperationDesc("Interface disconnect operation STARTED.");
+            errorHandler.OperationDesc(OperationDescription.INTERFACE_DISCONNECT_START);
             // The flag is cleared first so that polling code stops using the connection before
             // power-off and Dispose.
             controllerStatusM.IsInterfaceConnected = false;
@@ -162,17 +162,17 @@ namespace EncoSightWin.InterfaceLogic
             try
             {
                 connInt.Dispose();
-                errorHandler.HandleErrorLog(0, "Interface disconnected.");
+                errorHandler.HandleErrorLog(0, OperationDescription.INTERFACE_DISCONNECTED);
             }
             catch (ErrorCodeException ee)
             {
-                errorHandler.OperationDesc(ee.Message + "Interface disconnected.");
+                errorHandler.OperationDesc(ee.Message + OperationDescription.INTERFACE_DISCONNECTED);
             }
             catch (Exception e)
             {
-                errorHandler.OperationDesc(e.ToString() + "Interface disconnected.");
+                errorHandler.OperationDesc(e.ToString() + OperationDescription.INTERFACE_DISCONNECTED);
             }
-            errorHandler.OperationDesc("Interface disconnect operation FINISHED.");
+            errorHandler.OperationDesc(OperationDescription.INTERFACE_DISCONNECT_FINISH);
         }
 
         /// <summary>
@@ -182,22 +182,22 @@ namespace EncoSightWin.InterfaceLogic
         {
             try
             {
-                errorHandler.OperationDesc("Encoder power ON operation STARTED.");
+                errorHandler.OperationDesc(OperationDescription.ENCODER_POWER_ON_START);
                 connInt.InterfaceOutputPowerOn();
                 // Settle time after switching supply on, before anything may talk to the encoder.
                 Thread.Sleep(200);
                 controllerStatusM.IsPowerOn = true;
-                errorHandler.HandleErrorLog(0, "Encoder power ON.");
+                errorHandler.HandleErrorLog(0, OperationDescription.ENCODER_POWER_ON);
             }
             catch (ErrorCodeException ee)
             {
-                errorHandler.OperationDesc(ee.Message + "Encoder power ON.");
+                errorHandler.OperationDesc(ee.Message + OperationDescription.ENCODER_POWER_ON);
             }
             catch (Exception e)
             {
-                errorHandler.OperationDesc(e.ToString() + "Encoder power ON.");
+                errorHandler.OperationDesc(e.ToString() + OperationDescription.ENCODER_POWER_ON);
             }
-            errorHandler.OperationDesc("Encoder power ON operation FINISHED.");
+            errorHandler.OperationDesc(OperationDescription.ENCODER_POWER_ON_FINISH);
         }
 
         /// <summary>
@@ -205,7 +205,7 @@ namespace EncoSightWin.InterfaceLogic
         /// </summary>
         public void InterfaceOutputPowerOff()
         {
-            errorHandler.OperationDesc("Encoder power OFF operation STARTED.");
+            errorHandler.OperationDesc(OperationDescription.ENCODER_POWER_OFF_START);
             controllerStatusM.IsPowerOn = false;
 
             // Clearing these flags asks the reader threads to stop; the 400 ms sleep gives them
@@ -230,17 +230,17 @@ namespace EncoSightWin.InterfaceLogic
             try
             {
                 connInt.InterfaceOutputPowerOff();
-                errorHandler.HandleErrorLog(0, "Encoder power OFF.");
+                errorHandler.HandleErrorLog(0, OperationDescription.ENCODER_POWER_OFF);
             }
             catch (ErrorCodeException ee)
             {
-                errorHandler.OperationDesc(ee.Message + "Encoder power OFF.");
+                errorHandler.OperationDesc(ee.Message + OperationDescription.ENCODER_POWER_OFF);
             }
             catch (Exception e)
             {
-                errorHandler.OperationDesc(e.ToString() + "Encoder power OFF.");
+                errorHandler.OperationDesc(e.ToString() + OperationDescription.ENCODER_POWER_OFF);
             }
-            errorHandler.OperationDesc("Encoder power OFF operation FINISHED.");
+            errorHandler.OperationDesc(OperationDescription.ENCODER_POWER_OFF_FINISH);
         }
 
         /// <summary>
@@ -262,12 +262,12 @@ namespace EncoSightWin.InterfaceLogic
             }
             catch (ErrorCodeException ee)
             {
-                errorHandler.OperationDesc(ee.Message + "Read interface supply");
+                errorHandler.OperationDesc(ee.Message + OperationDescription.READ_INTERFACE_SUPPLY);
                 return "";
             }
             catch (Exception e)
             {
-                errorHandler.OperationDesc(e.ToString() + "Read interface supply");
+                errorHandler.OperationDesc(e.ToString() + OperationDescription.READ_INTERFACE_SUPPLY);
                 return "";
             }
         }
@@ -284,7 +284,7 @@ namespace EncoSightWin.InterfaceLogic
                 // logged once, not on every retry.
                 if (controllerStatusM.DetectingCounter == 0)
                 {
-                    errorHandler.OperationDesc("Detecting encoder...");
+                    errorHandler.OperationDesc(OperationDescription.DETECTING_ENCODER);
                 }
 
                 // A throwaway generic handle is used only to read the part number; the first
@@ -347,22 +347,22 @@ namespace EncoSightWin.InterfaceLogic
         /// </summary>
         public void EncoderDisconnect()
         {
-            errorHandler.OperationDesc("Encoder disconnected STARTED.");
+            errorHandler.OperationDesc(OperationDescription.ENCODER_DISCONNECTED_START);
             controllerStatusM.IsEncoderConnected = false;
             try
             {
                 EncClassHandle.Dispose();
-                errorHandler.HandleErrorLog(0, "Encoder disconnected.");
+                errorHandler.HandleErrorLog(0, OperationDescription.ENCODER_DISCONNECTED);
             }
             catch (ErrorCodeException ee)
             {
-                errorHandler.OperationDesc(ee.Message + "Encoder disconnected.");
+                errorHandler.OperationDesc(ee.Message + OperationDescription.ENCODER_DISCONNECTED);
             }
             catch (Exception e)
             {
-                errorHandler.OperationDesc(e.ToString() + "Encoder disconnected.");
+                errorHandler.OperationDesc(e.ToString() + OperationDescription.ENCODER_DISCONNECTED);
             }
-            errorHandler.OperationDesc("Encoder disconnect operation FINISHED.");
+            errorHandler.OperationDesc(OperationDescription.ENCODER_DISCONNECT_FINISH);
         }
 
         /// <summary>
@@ -382,11 +382,11 @@ namespace EncoSightWin.InterfaceLogic
             catch (ErrorCodeException ee)
             {
                 EncoderDisconnect();
-                errorHandler.OperationDesc(ee.Message + "Encoder connected.");
+                errorHandler.OperationDesc(ee.Message + OperationDescription.ENCODER_CONNECTED);
             }
             catch (Exception e)
             {
-                errorHandler.OperationDesc(e.ToString() + "Encoder connected.");
+                errorHandler.OperationDesc(e.ToString() + OperationDescription.ENCODER_CONNECTED);
                 EncoderDisconnect();
             }
         }
@@ -414,12 +414,12 @@ namespace EncoSightWin.InterfaceLogic
             }
             catch (ErrorCodeException ee)
             {
-                errorHandler.OperationDesc(ee.Message + "Read encoder temperature.");
+                errorHandler.OperationDesc(ee.Message + OperationDescription.READ_ENCODER_TEMPERATURE);
                 encoderTemperature = "";
             }
             catch (Exception e)
             {
-                errorHandler.OperationDesc(e.ToString() + "Read encoder temperature.");
+                errorHandler.OperationDesc(e.ToString() + OperationDescription.READ_ENCODER_TEMPERATURE);
                 encoderTemperature = "";
             }
             return encoderTemperature;
@@ -717,21 +717,21 @@ namespace EncoSightWin.InterfaceLogic
         /// </summary>
         public void FactoryReset()
         {
-            errorHandler.OperationDesc("Encoder factory reset operation STARTED.");
+            errorHandler.OperationDesc(OperationDescription.FACTORY_RESET_START);
             try
             {
                 EncClassHandle.FactoryReset();
-                errorHandler.ShowMessageBox("Encoder factory reset successful.");
+                errorHandler.ShowMessageBox(ErrorDescriptoions.FACTORY_RESET_SUCCESSED);
             }
             catch (ErrorCodeException ee)
             {
-                errorHandler.ShowMessageBox(ee.Message + "Encoder factory reset error.");
+                errorHandler.ShowMessageBox(ee.Message + ErrorDescriptoions.FACTORY_RESET_ERROR);
             }
             catch (Exception e)
             {
-                errorHandler.ShowMessageBox(e.ToString() + "Encoder factory reset error.");
+                errorHandler.ShowMessageBox(e.ToString() + ErrorDescriptoions.FACTORY_RESET_ERROR);
             }
-            errorHandler.OperationDesc("Encoder factory reset operation FINISHED.");
+            errorHandler.OperationDesc(OperationDescription.FACTORY_RESET_FINISH);
         }
 
         /// <summary>
@@ -739,7 +739,7 @@ namespace EncoSightWin.InterfaceLogic
         /// </summary>
         public void SetZeroOffset()
         {
-            errorHandler.OperationDesc("Encoder set zero offset operation STARTED.");
+            errorHandler.OperationDesc(OperationDescription.SET_ZERO_OFFSET_START);
             try
             {
                 // Clear the offset first so the position read next is the raw one, then store it
@@ -747,17 +747,17 @@ namespace EncoSightWin.InterfaceLogic
                 EncClassHandle.SetZeroOffset(0);
                 Result result = ParseEncoderPosition();
                 EncClassHandle.SetZeroOffset(result.STPos);
-                errorHandler.ShowMessageBox("Encoder set zero offset successful.");
+                errorHandler.ShowMessageBox(ErrorDescriptoions.SET_ZERO_OFFSET_SUCCESSED);
             }
             catch (ErrorCodeException ee)
             {
-                errorHandler.ShowMessageBox(ee.Message + "Encoder set zero offset error.");
+                errorHandler.ShowMessageBox(ee.Message + ErrorDescriptoions.SET_ZERO_OFFSET_ERROR);
             }
             catch (Exception e)
             {
-                errorHandler.ShowMessageBox(e.ToString() + "Encoder set zero offset error.");
+                errorHandler.ShowMessageBox(e.ToString() + ErrorDescriptoions.SET_ZERO_OFFSET_ERROR);
             }
-            errorHandler.OperationDesc("Encoder set zero offset operation FINISHED.");
+            errorHandler.OperationDesc(OperationDescription.SET_ZERO_OFFSET_FINISH);
         }
 
         /// <summary>
@@ -767,11 +767,11 @@ namespace EncoSightWin.InterfaceLogic
         {
             int loopCounter = 0;
             uint selfCalibrationStatus = uint.MaxValue;
-            errorHandler.OperationDesc("Encoder self-calibration STARTED.");
+            errorHandler.OperationDesc(OperationDescription.SELF_CALIBRATION_START);
             try
             {
                 uint lastCalibrationStatus = EncClassHandle.ENC_BISS_ReadRlsSelfCalibrationStatus();
-                errorHandler.OperationDesc("Encoder calibration status: " + Convert.ToString(lastCalibrationStatus, 2).PadLeft(4, '0'));
+                errorHandler.OperationDesc(OperationDescription.CALIBRATION_STATUS + Convert.ToString(lastCalibrationStatus, 2).PadLeft(4, '0'));
                 // Keeps the 2-bit calibration counter and predicts its next value, which wraps to
                 // 0 after 3; a change in the counter shows that a new calibration finished.
                 lastCalibrationStatus = lastCalibrationStatus & 3;
@@ -804,15 +804,15 @@ namespace EncoSightWin.InterfaceLogic
 
                 if (((selfCalibrationStatus & 12) == 0) && (lastCalibrationStatus == (selfCalibrationStatus & 3)))
                 {
-                    errorHandler.ShowMessageBox("Encoder self-calibration successful.");
+                    errorHandler.ShowMessageBox(ErrorDescriptoions.SELF_CALIBRATION_SUCCESSED);
                 }
                 else if ((selfCalibrationStatus & 8) == 8)
                 {
-                    errorHandler.ShowMessageBox("Encoder self-calibration installation error. Calculated parameters out of range. Mechanical installation is not inside tolerances.");
+                    errorHandler.ShowMessageBox(ErrorDescriptoions.SELF_CALIBRATION_INSTALLATION_ERROR);
                 }
                 else if ((selfCalibrationStatus & 4) == 4)
                 {
-                    errorHandler.ShowMessageBox("Encoder self-calibration timeout error. Encoder ring did not make a complete turn in 10 seconds. ");
+                    errorHandler.ShowMessageBox(ErrorDescriptoions.SELF_CALIBRATION_TIMEOUT_ERROR);
                 }
                 else
                 {
@@ -831,7 +831,7 @@ namespace EncoSightWin.InterfaceLogic
                 errorHandler.ShowMessageBox(e.ToString());
             }
             controllerStatusM.ProgresBarStatusValue = 0;
-            errorHandler.OperationDesc("Encoder self-calibration FINISHED.");
+            errorHandler.OperationDesc(OperationDescription.SELF_CALIBRATION_FINISH);
         }
 
         /// <summary>
@@ -840,21 +840,21 @@ namespace EncoSightWin.InterfaceLogic
         /// <param name="multiturnCounterPresetValue"></param>
         public void MultiturnCounterPreset(uint multiturnCounterPresetValue)
         {
-            errorHandler.OperationDesc("Encoder multiturn counter preset STARTED.");
+            errorHandler.OperationDesc(OperationDescription.MULTITURN_COUNTER_PRESET_START);
             try
             {
                 EncClassHandle.MultiturnCounterPreset(multiturnCounterPresetValue);
-                errorHandler.ShowMessageBox("Encoder multiturn counter preset successful.");
+                errorHandler.ShowMessageBox(ErrorDescriptoions.MULTITURN_COUNTER_PRESET_SUCCESSED);
             }
             catch (ErrorCodeException ee)
             {
-                errorHandler.ShowMessageBox(ee.Message + "Encoder multiturn counter preset error.");
+                errorHandler.ShowMessageBox(ee.Message + ErrorDescriptoions.MULTITURN_COUNTER_PRESET_ERROR);
             }
             catch (Exception e)
             {
-                errorHandler.OperationDesc(e.ToString() + "Encoder multiturn counter preset error.");
+                errorHandler.OperationDesc(e.ToString() + ErrorDescriptoions.MULTITURN_COUNTER_PRESET_ERROR);
             }
-            errorHandler.OperationDesc("Encoder multiturn counter preset FINISHED.");
+            errorHandler.OperationDesc(OperationDescription.MULTITURN_COUNTER_PRESET_FINISH);
         }
         #endregion
 
