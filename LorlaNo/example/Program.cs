@@ -19,7 +19,8 @@ try
     Console.WriteLine($"Part number: {encoder.ENC_OpenEncoder(connInt.ConnIntPointer)}");
     Console.WriteLine($"Serial number: {encoder.ENC_BISS_ReadRlsSerialNumber()}");
     encoder.ENC_ReadBissParams();
-    int mt = (int)encoder.BISS_EDS_ReadValue64(0x1108), st = (int)encoder.BISS_EDS_ReadValue64(0x110C);
+    int mt = (int)encoder.BISS_EDS_ReadValue64((uint)EncoderApiWrapperDll.EBiSSEDSParams.eBISS_MT_LEN);
+    int st = (int)encoder.BISS_EDS_ReadValue64((uint)EncoderApiWrapperDll.EBiSSEDSParams.eBISS_FI_LEN);
     ulong frame = connInt.ReadPositionFrame();
     Console.WriteLine($"Frame: 0x{frame:X16} (multiturn {frame >> (64 - mt - st) >> st}, single-turn {frame << mt >> (64 - st)}, {mt}+{st} bits)");
     Console.WriteLine($"Status: 0x{encoder.ENC_BISS_ReadEncoderStatus():X4}, temperature: {encoder.ENC_BISS_ReadRlsTemperature()}, " +

@@ -49,7 +49,7 @@ public class ConnInt : ErrorCodeHandle, IDisposable
 
         // The capacity must be at least MxSize_pConnectedResponseSize, because that size is handed
         // to the native side as the buffer limit.
-        StringBuilder pConnectedResponse = new StringBuilder(5000);
+        StringBuilder pConnectedResponse = new StringBuilder((int)MxSize_pConnectedResponseSize);
         Status = ConintWrapperDll.CON_OpenInterface(ref ConnIntPointer,
             connectionInterfaceType,
             connectionInterfaceCommunicaton,
@@ -82,7 +82,7 @@ public class ConnInt : ErrorCodeHandle, IDisposable
 
     public string WriteAscii(string pCmdAscii)
     {
-        StringBuilder pResponseAscii = new StringBuilder(5000);
+        StringBuilder pResponseAscii = new StringBuilder((int)MxSize_pConnectedResponseSize);
         // The returned status is not checked, so a failed write returns whatever text is in the
         // buffer, possibly empty.
         ConintWrapperDll.CON_VCP_WriteAscii(this.ConnIntPointer, pCmdAscii, pResponseAscii, MxSize_pConnectedResponseSize);
@@ -109,10 +109,9 @@ public class ConnInt : ErrorCodeHandle, IDisposable
 
     public string GetInterfaceVersionString()
     {
-        // A capacity of 64 matches maxSize_pSize, which is passed as the buffer limit.
         StringBuilder pVersion = new StringBuilder()
         {
-            Capacity = 64
+            Capacity = (int)maxSize_pSize
         };
         UInt32 status = 0;
         status = ConintWrapperDll.CON_GetInterfaceVersionString(this.ConnIntPointer, pVersion, maxSize_pSize);
@@ -124,7 +123,7 @@ public class ConnInt : ErrorCodeHandle, IDisposable
     {
         StringBuilder pSerial = new StringBuilder()
         {
-            Capacity = 64
+            Capacity = (int)maxSize_pSize
         };
         UInt32 Status = 0;
         Status = ConintWrapperDll.CON_GetInterfaceSerialString(this.ConnIntPointer, pSerial, maxSize_pSize);

@@ -27,10 +27,10 @@ namespace EncoSightWin.EncoderLogic
 
             // Index 14 must exist in the freshly built list; inserting here shifts later rows, so
             // the offset insert at 17 counts this row.
-            bissModel.GeneralDataList.Insert(14, new GeneralData("", "Firmware version", Convert.ToString(BISS_EDS_ReadValue64(0x07)) + "." + Convert.ToString(BISS_EDS_ReadValue64(0x08)) + "." + Convert.ToString(BISS_EDS_ReadValue64(0x09)) +
-              "." + Convert.ToString(BISS_EDS_ReadValue64(0x0A))));
+            bissModel.GeneralDataList.Insert(14, new GeneralData("", "Firmware version", Convert.ToString(BISS_EDS_ReadValue64((uint)EAksimParams.eAKS_FW_VERSION_MAJOR)) + "." + Convert.ToString(BISS_EDS_ReadValue64((uint)EAksimParams.eAKS_FW_VERSION_MINOR)) + "." + Convert.ToString(BISS_EDS_ReadValue64((uint)EAksimParams.eAKS_PROTOCOL_VERSION)) +
+              "." + Convert.ToString(BISS_EDS_ReadValue64((uint)EAksimParams.eAKS_SVN_REVISION))));
 
-            bissModel.GeneralDataList.Insert(17, new GeneralData("", "Singleturn position offset", Convert.ToString(BISS_EDS_ReadValue64(0x00)) + " count"));
+            bissModel.GeneralDataList.Insert(17, new GeneralData("", "Singleturn position offset", Convert.ToString(BISS_EDS_ReadValue64((uint)EAksimParams.eAKS_POS_OFF)) + " count"));
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace EncoSightWin.EncoderLogic
         /// </summary>
         public override void SetZeroOffset(uint SingleturnPosOffset)
         {
-            ENC_BISS_WriteParam(0U, 0U, SingleturnPosOffset); // Singleturn Position Offset
+            ENC_BISS_WriteParam((uint)EAksimParams.eAKS_POS_OFF, 0U, SingleturnPosOffset); // Singleturn Position Offset
             ENC_BISS_WriteKey(0xCD);
             ENC_BISS_WriteCommand(0x48);
             GetEncoderParametersStr();
@@ -48,7 +48,7 @@ namespace EncoSightWin.EncoderLogic
         public override void MultiturnCounterPreset(uint MultiturnPosPreset)
         {
             // Parameter slot 5 holds the multiturn preset for this family; Orbis uses slot 1.
-            ENC_BISS_WriteParam(5U, 0U, MultiturnPosPreset);// Multiturn Position Preset{
+            ENC_BISS_WriteParam((uint)EAksimParams.eAKS_MT_CNT_PRESET, 0U, MultiturnPosPreset);// Multiturn Position Preset{
             ENC_BISS_WriteKey(0xCD);
             ENC_BISS_WriteCommand(0x6D);            // Multiturn Counter Preset command
             GetEncoderParametersStr();

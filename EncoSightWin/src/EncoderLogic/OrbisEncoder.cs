@@ -24,14 +24,14 @@ namespace EncoSightWin.EncoderLogic
             // a different neighbour than in AksIM.
             base.BiSS_EDS_List("Orbis");
 
-            bissModel.GeneralDataList.Insert(17, new GeneralData("", "Singleturn position offset", Convert.ToString(BISS_EDS_ReadValue64(0x00)) + " count"));
+            bissModel.GeneralDataList.Insert(17, new GeneralData("", "Singleturn position offset", Convert.ToString(BISS_EDS_ReadValue64((uint)EOrbisParams.eORB_POS_OFF)) + " count"));
         }
 
         public override void SetZeroOffset(uint SingleturnPosOff)
         {
             // Parameter write, key unlock, then command; the order matches the other families and
             // the command would lack its value otherwise.
-            ENC_BISS_WriteParam(0U, 0U, SingleturnPosOff); // Singleturn Position Offset 
+            ENC_BISS_WriteParam((uint)EOrbisParams.eORB_POS_OFF, 0U, SingleturnPosOff); // Singleturn Position Offset 
             ENC_BISS_WriteKey(0xCD);
             ENC_BISS_WriteCommand(0x48);  // Singleturn Position Offset command
             GetEncoderParametersStr();
@@ -40,7 +40,7 @@ namespace EncoSightWin.EncoderLogic
         public override void MultiturnCounterPreset(uint MultiturnPosPreset)
         {
             // Parameter slot 1 holds the multiturn preset here, not slot 5 as in AksIM.
-            ENC_BISS_WriteParam(1U, 0U, MultiturnPosPreset);// Multiturn Position Preset{
+            ENC_BISS_WriteParam((uint)EOrbisParams.eORB_MT_CNT_PRES, 0U, MultiturnPosPreset);// Multiturn Position Preset{
             ENC_BISS_WriteKey(0xCD);
             ENC_BISS_WriteCommand(0x6D);        // Multiturn Counter Preset command
             GetEncoderParametersStr();

@@ -123,8 +123,8 @@ namespace EncoSightWin.Views.TabViewChilds.GraphViewChild
         /// RESET ZOOM , POSITION AND DEFOLT VALUE USING ESCAPE KEY
         private void Escape_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Character code 27 is Escape; it only acts while the chart has focus.
-            if ((e.KeyChar == 27) && (chart1.Focused))
+            // It only acts while the chart has focus.
+            if ((e.KeyChar == (char)Keys.Escape) && (chart1.Focused))
             {
                 chart1.ChartAreas[0].AxisX.ScaleView.ZoomReset(0);
                 chart1.ChartAreas[0].AxisY.ScaleView.ZoomReset(0);

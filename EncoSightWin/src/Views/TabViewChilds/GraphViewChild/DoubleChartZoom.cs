@@ -149,9 +149,8 @@ namespace EncoSightWin.Views.TabViewChilds.GraphViewChild
 
         private void Escape_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
-            // 27 is the ASCII Escape character. Like right-click, Escape only acts while the chart
-            // has focus.
-            if (e.KeyChar == 27 && chart1.Focused)
+            // Like right-click, Escape only acts while the chart has focus.
+            if (e.KeyChar == (char)System.Windows.Forms.Keys.Escape && chart1.Focused)
             {
                 // ZoomReset(0) clears all stored zoom levels rather than undoing just one.
                 // Zoom(NaN, NaN) then drops any remaining view range so the axes go back to auto
