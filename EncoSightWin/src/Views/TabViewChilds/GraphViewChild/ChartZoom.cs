@@ -123,7 +123,7 @@ namespace EncoSightWin.Views.TabViewChilds.GraphViewChild
         /// RESET ZOOM , POSITION AND DEFOLT VALUE USING ESCAPE KEY
         private void Escape_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // It only acts while the chart has focus.
+            // Escape only acts while the chart has focus.
             if ((e.KeyChar == (char)Keys.Escape) && (chart1.Focused))
             {
                 chart1.ChartAreas[0].AxisX.ScaleView.ZoomReset(0);
